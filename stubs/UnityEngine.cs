@@ -72,13 +72,13 @@ public struct RaycastHit { public Collider collider; }
 public static class Physics {
 	public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) {
 		hit = new();
-		foreach (var o in GameObject.scene.Where(o => o.activeSelf && o.GetComponent<Collider>())) {
-			var d = o.transform.position + origin * -1;
+		foreach (var c in GameObject.scene.Where(o => o.activeSelf).Select(o => o.GetComponent<Collider>()).Where(c => c)) {
+			var d = c.transform.position + origin * -1;
 			float along = Vector3.Dot(d, direction);
 			var off = d + direction * -along;
 			if (along > 0 && along <= maxDistance && Vector3.Dot(off, off) <= 1) {
 				maxDistance = along;
-				hit.collider = o.GetComponent<Collider>();
+				hit.collider = c;
 			}
 		}
 		return hit.collider;
