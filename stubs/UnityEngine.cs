@@ -1,5 +1,4 @@
-// Stands in for the Unity engine: what src/ and example/ call, with no rendering, sound or real physics
-// (colliders are spheres of radius 1, forces add to velocity) and no turning but about y.
+// Stands in for the Unity engine: what src/ and example/ call, with no rendering, sound or real physics.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -61,8 +60,7 @@ public class Transform : Component {
 public struct Vector3 {
 	public float x, y, z;
 	public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
-	public static Vector3 forward => new(0, 0, 1);
-	public static Vector3 up => new(0, 1, 0);
+	public static readonly Vector3 forward = new(0, 0, 1), up = new(0, 1, 0);
 	public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 	public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 	public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);

@@ -4,7 +4,7 @@ using Xunit;
 
 public class GameTests {
 	public GameTests() {
-		System.Console.SetIn(new System.IO.StringReader(""));
+		System.Console.SetIn(System.IO.TextReader.Null);
 		Example.Main();
 	}
 
