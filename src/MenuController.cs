@@ -30,7 +30,7 @@ using UnityEngine;
 		// Update is called once per frame
 		public void Update () {
 		// Escape quits from the menu, while in a level it returns here.
-		if(Input.GetKey("escape")) 
+		if(Input.GetKeyDown("escape")) 
 			Application.Quit();
 		}
 	}

@@ -45,6 +45,7 @@ public class MonoBehaviour : Component {
 			b.started = true;
 			b.Send("Update");
 		}
+		Input.last = Input.held;
 	}
 	void Send(string name) => GetType().GetMethod(name, Instance | Public | NonPublic)?.Invoke(this, null);
 }
@@ -97,8 +98,9 @@ public class AudioSource : Component {
 public static class Time { public static float deltaTime, time; }
 public static class Screen { public static bool showCursor, lockCursor; }
 public static class Input {
-	public static string held = "";
+	public static string held = "", last = "";
 	public static bool GetKey(string name) => held == name;
+	public static bool GetKeyDown(string name) => GetKey(name) && last != name;
 	public static bool GetMouseButton(int button) => GetKey("mouse " + button);
 }
 public static class Application {

@@ -13,8 +13,9 @@ public class GameTests {
 	[Fact]
 	public void MenuAndLevels() {
 		Assert.StartsWith("level 3, 10 ", Play("StartLevelHard"));
-		Assert.StartsWith("level 4, 510 ", Play("escape", "StartLevelEggs"));
-		Play("escape", "escape");
+		Assert.StartsWith("level 4, 510 ", Play("escape", "escape", "StartLevelEggs"));
+		Assert.False(Application.hasQuit);
+		Play("escape", "", "escape");
 		Assert.True(Application.hasQuit);
 	}
 
